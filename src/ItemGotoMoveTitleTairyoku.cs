@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Flies toward a fixed point, then reports to the parent's PaticleEnd by name and destroys itself.
+/// </summary>
+[System.SerializableAttribute()]
+public class ItemGotoMoveTitleTairyoku : MonoBehaviour
+{
+	private Vector3 target = new Vector3(2.94f, 4.51f, 0.4f);
+	private float speed = 5.0f;
+	public virtual void  Start()
+	{
+	}
+	public virtual void  Update()
+	{
+		mymove();
+	}
+	
+	private void  mymove()
+	{
+		// Vector3.zero acts as the "arrived" flag, so zero can't be used as a target.
+		if (target != Vector3.zero)
+		{
+			//指定値に向かって
+			transform.localPosition = Vector3.MoveTowards(transform.localPosition, target, speed * Time.deltaTime);
+			//ターゲットとの距離算出
+			float Distanse = Vector3.Distance(transform.localPosition, target);
+			if (Distanse < 0.01f)
+			{
+				//距離が0.01未満なら目標リセット
+				target = Vector3.zero;
+				//パーティクルの終了
+				string myName = gameObject.name;
+				// The parent must receive PaticleEnd, otherwise SendMessage logs an error.
+				transform.parent.gameObject.SendMessage("PaticleEnd",myName);
+				
+				//自身の消滅
+				Destroy(gameObject);
+			}
+		}
+	}
+}
