@@ -16,11 +16,12 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager>
 	{
 		// 暗くする
 		float time = 0;
-		while (time <= interval)
+		_fadeAlpha = 0;
+		while (_fadeAlpha < 1f)
 		{
-			_fadeAlpha = time / interval;
-			time += Time.deltaTime;
 			yield return null;
+			time += Time.deltaTime;
+			_fadeAlpha = time / interval;
 		}
 		Application.LoadLevel(scene);
 	}

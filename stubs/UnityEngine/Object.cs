@@ -96,7 +96,7 @@ namespace UnityEngine
 		{
 			foreach (var field in from.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
-				if (field.IsInitOnly || (field.Attributes & FieldAttributes.NotSerialized) != 0)
+				if (field.IsInitOnly || field.IsDefined(typeof(NonSerializedAttribute), false))
 				{
 					continue;
 				}
