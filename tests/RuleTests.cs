@@ -7,7 +7,7 @@ using Xunit;
 public class RuleTests
 {
 	[Fact]
-	public void CustomerSentToAnotherShopGetsAngryAndLeaves()
+	public void CustomerSentToAnotherShopGetsAngryAndLeavesWithPointsNeverBelowZero()
 	{
 		var c = Play.FirstCustomer(() =>
 		{
@@ -38,9 +38,10 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void KeptWaitingCustomerWarnsThenLeavesWithABadRatingNeverBelowZero()
+	public void KeptWaitingCustomerWarnsThenLeavesWithABadRatingThatTakesOnePoint()
 	{
 		var c = Play.FirstCustomer();
+		GameManager.TimeiPoint = 2;
 		Assert.False(Play.Until(() => Play.Balloon(c) != 1, 5.9f));
 		Assert.True(Play.Until(() => Play.Balloon(c) == 6, 0.2f));
 		Assert.False(Play.Until(() => Play.Balloon(c) == 14, 1.9f));
@@ -49,7 +50,7 @@ public class RuleTests
 		Assert.True(Play.Until(() => Play.Customers.Any(x => x != c && x.Ugoki == 1), 6.2f));
 		Assert.True(Play.Until(() => Play.Output.Contains("sound: se7"), 8));
 		Assert.Equal(21, Play.Balloon(c));
-		Assert.Equal("0", Play.Text("Timeido"));
+		Assert.Equal("1", Play.Text("Timeido"));
 		Assert.True(Play.Until(() => Play.Clip("TopTimeido").isPlaying, 2));
 	}
 

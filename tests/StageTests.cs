@@ -55,9 +55,11 @@ public class StageTests
 		Assert.Equal(2, c.Ugoki);
 		Assert.True(Play.Until(() => c.transform.position == new Vector3(-2.7f, 0.4f, 4f), 5));
 		Assert.Equal(1, GameObject.Find("BarPut").transform.childCount);
+		Assert.Equal(16, c.GetComponent<MovieClipBehaviour>().movieClip.currentFrame);
 		Assert.False(Play.Until(() => c.Ugoki == 3, 5.8f));
 		Assert.True(Play.Until(() => c.Ugoki == 3, 0.5f));
 		Assert.Equal(12, Play.Balloon(c));
+		Assert.Equal(5, c.GetComponent<MovieClipBehaviour>().movieClip.currentFrame);
 		Assert.Equal(0, GameObject.Find("BarPut").transform.childCount);
 		Play.Tap(c);
 		Assert.Equal("20", Play.Text("Okane"));

@@ -126,7 +126,7 @@ namespace UnityEngine
 			{
 				Input.Clear();
 			}
-			var live = Behaviours().ToList();
+			var live = Active(typeof(MonoBehaviour)).Cast<MonoBehaviour>().ToList();
 			foreach (var b in live.Where(b => !b.started && Runs(b)))
 			{
 				b.started = true;
@@ -167,8 +167,6 @@ namespace UnityEngine
 		}
 
 		private static bool Runs(MonoBehaviour b) => !b.Dead && b.enabled && b.gameObject.activeInHierarchy;
-
-		private static IEnumerable<MonoBehaviour> Behaviours() => objects.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList());
 
 		/// <summary>The live components of that type on active objects of the loaded scene.</summary>
 		internal static IEnumerable<Component> Active(Type type)

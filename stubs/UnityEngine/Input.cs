@@ -128,8 +128,8 @@ namespace UnityEngine
 	{
 		private static IEnumerable<(Collider2D collider, float distance)> Hits(Vector2 origin, Vector2 direction)
 		{
-			return Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>())
-				.Where(c => c.enabled && !c.Dead).Select(c => (c, c.RayDistance(origin, direction))).Where(h => h.Item2 >= 0)
+			return Engine.Active(typeof(Collider2D)).Cast<Collider2D>().Where(c => c.enabled)
+				.Select(c => (c, c.RayDistance(origin, direction))).Where(h => h.Item2 >= 0)
 				.OrderBy(h => h.Item2).ThenBy(h => h.c.transform.position.z);
 		}
 
