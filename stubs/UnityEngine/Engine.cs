@@ -322,8 +322,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 
-		public static float time => (float)Engine.clock;
-
 		public static float realtimeSinceStartup => (float)Engine.clock;
 	}
 
