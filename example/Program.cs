@@ -10,7 +10,7 @@ public static class Program
 	{
 		Console.OutputEncoding = System.Text.Encoding.UTF8;
 		Scenes.Register();
-		Engine.LoadScene(args.Length > 0 ? args[0] : "Title");
+		Load(args.Length > 0 ? args[0] : "Title");
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -23,18 +23,17 @@ public static class Program
 			{
 				case "quit":
 					return;
-				case "wait" when words.Length == 2:
-					Engine.Run(Number(words[1]));
+				case "wait" when words.Length == 2 && Number(words[1], out float seconds):
+					Engine.Run(seconds);
 					break;
-				case "tap" when words.Length == 3:
-					Scenes.Tap(Number(words[1]), Number(words[2]));
+				case "tap" when words.Length == 3 && Number(words[1], out float x) && Number(words[2], out float y):
+					Scenes.Tap(x, y);
 					break;
 				case "click" when words.Length >= 3:
 					Click(words[1], words[2], words.Skip(3).Select(Value).ToArray());
 					break;
 				case "scene" when words.Length == 2:
-					Application.LoadLevel(words[1]);
-					Engine.Step(1f / 30f);
+					Load(words[1]);
 					break;
 				case "show":
 					Scenes.Show();
@@ -71,7 +70,14 @@ public static class Program
 		}
 	}
 
-	private static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
+	/// <summary>Loads the scene and runs its first frame, so that its scripts have started before the next command.</summary>
+	private static void Load(string scene)
+	{
+		Engine.LoadScene(scene);
+		Engine.Step(1f / 30f);
+	}
+
+	private static bool Number(string word, out float number) => float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
 
 	/// <summary>A typed value: an int, a bool or a string.</summary>
 	private static object Value(string word)

@@ -151,4 +151,14 @@ public class TitleTests
 		Assert.Empty(UnityEngine.Object.FindObjectsOfType<ItemGotoMoveTitleTairyoku>());
 		Assert.DoesNotContain("error:", Play.Output);
 	}
+
+	[Fact]
+	public void StartRunsEachLoadedScenesFirstFrameAndGivesUsageForABadNumber()
+	{
+		Play.Fresh("Title");
+		Console.SetIn(new System.IO.StringReader("click ZukanIcon BTN_zukanON\nwait 0.2\nclick Zukan/ZukanSmall1/ZukanBtn OnSelect true\nshow\nscene Title\nclick ZukanIcon BTN_zukanON\nwait abc\nquit\n"));
+		Program.Main(new string[0]);
+		Assert.Contains("ZukanLabel: Mura1", Play.Output);
+		Assert.Contains("commands: wait S | tap X Y", Play.Output);
+	}
 }
