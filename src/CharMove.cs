@@ -639,8 +639,8 @@ public class CharMove : MonoBehaviour {
 	private void OkaneEndNext() {
 		var gs = this;
 		gs.cntSyoki();
-		gs.nextIkisaki();
 		Ugoki = 4;
+		gs.nextIkisaki();
 	}
 
 

@@ -125,6 +125,9 @@ public class MiseLoadDate
 					12
 				};
 				break;
+			case 1:
+				han = new Array(new object[0]);
+				break;
 			case 2:
 				han = new int[]
 				{
