@@ -24,22 +24,18 @@ public class Rizarudo : MonoBehaviour
     {
         // Both buttons are moved off-screen to x = 1000 until the animations finish. btnSet brings
         // them back.
-        _btnOK = ((Component)((Component)transform).transform.Find("BtnEnd")).gameObject;
-        const int num = 1000;
-        Vector3 vector = _btnOK.transform.localPosition;
-        var t = vector.x = num;
-        Vector3 vector2;
-        _btnOK.transform.localPosition = vector2 = vector;
-        _btnTweet = ((Component)((Component)transform).transform.Find("BtnTweet")).gameObject;
-        const int num2 = 1000;
-        Vector3 vector3 = _btnTweet.transform.localPosition;
-        var x = vector3.x = num2;
-        Vector3 vector4;
-        _btnTweet.transform.localPosition = vector4 = vector3;
-        _timeiMaxTextS = (Text)((Component)((Component)transform).transform.Find("RizaGloop1/TimeidoMax")).GetComponent("Text");
-        _okaTextS = (Text)((Component)((Component)transform).transform.Find("RizaGloop1/OkaneTotal")).GetComponent("Text");
-        _poinTextS = (Text)((Component)((Component)transform).transform.Find("RizaGloop1/TimeidoTotal")).GetComponent("Text");
-        _riza2OBJ = ((Component)((Component)transform).transform.Find("RizaGloop2")).gameObject;
+        _btnOK = transform.Find("BtnEnd").gameObject;
+        Vector3 okPos = _btnOK.transform.localPosition;
+        okPos.x = 1000;
+        _btnOK.transform.localPosition = okPos;
+        _btnTweet = transform.Find("BtnTweet").gameObject;
+        Vector3 tweetPos = _btnTweet.transform.localPosition;
+        tweetPos.x = 1000;
+        _btnTweet.transform.localPosition = tweetPos;
+        _timeiMaxTextS = (Text)transform.Find("RizaGloop1/TimeidoMax").GetComponent("Text");
+        _okaTextS = (Text)transform.Find("RizaGloop1/OkaneTotal").GetComponent("Text");
+        _poinTextS = (Text)transform.Find("RizaGloop1/TimeidoTotal").GetComponent("Text");
+        _riza2OBJ = transform.Find("RizaGloop2").gameObject;
         // The second panel stays hidden until the money and points counting ends.
         _riza2OBJ.SetActive(false);
         _topOkaneS = (Text)GameObject.Find("Okane").GetComponent("Text");
@@ -49,21 +45,20 @@ public class Rizarudo : MonoBehaviour
 
     public virtual void Start()
     {
-        Rizarudo rizarudo = this;
         // The day's earnings are captured before moneyStart drains GameManager.Money to 0, so the
         // tweet can still report them.
         _day_money = GameManager.Money;
         // The starting level is kept so timeidoChk can replay every level gained today.
         _mae_level = DateManger.Level;
         _timeMax = DateManger.TimeiHitu[DateManger.Level];
-        var text = (Text)((Component)((Component)transform).transform.Find("DayMoji")).GetComponent("Text");
+        var text = (Text)transform.Find("DayMoji").GetComponent("Text");
         text.TextPut(DateManger.DayCnt + "日目");
         _okaTextS.TextPut(DateManger.Money + " G");
         _poinTextS.TextPut(DateManger.TimeiPoint + "/" + DateManger.TimeiHitu[DateManger.Level] + "P");
-        StartCoroutine_Auto(rizarudo.moneyStart());
-        var gameObject = GameObject.Find("StageStopAll").gameObject;
+        StartCoroutine_Auto(moneyStart());
+        var stageStopObj = GameObject.Find("StageStopAll");
         // StageStopAll must be present in the scene, or Find returns null and this throws.
-        gameObject.SetActive(false);
+        stageStopObj.SetActive(false);
         _timeiMaxTextS.TextPut("Level " + DateManger.Level);
         _topTimeidoS.TextPut(GameManager.TimeiPoint);
         _poinTextS.TextPut(DateManger.TimeiPoint + "/" + DateManger.TimeiHitu[DateManger.Level] + "P");
@@ -71,7 +66,7 @@ public class Rizarudo : MonoBehaviour
 
     private void tweetSet()
     {
-        var btnTweet = (BtnTweet)((Component)((Component)transform).transform.Find("BtnTweet")).GetComponent("BtnTweet");
+        var btnTweet = (BtnTweet)transform.Find("BtnTweet").GetComponent("BtnTweet");
         // Uses the level name after any level-ups from this screen.
         btnTweet.TweetSet(_day_money, DateManger.TimeidoName[DateManger.Level]);
     }
@@ -206,14 +201,13 @@ public class Rizarudo : MonoBehaviour
     /// </summary>
     private void kaihou()
     {
-        var num = DateManger.Level;
-        if (num != 2)
+        if (DateManger.Level != 2)
         {
-            if (num != 3)
+            if (DateManger.Level != 3)
             {
-                if (num != 4)
+                if (DateManger.Level != 4)
                 {
-                    if (num != 5)
+                    if (DateManger.Level != 5)
                     {
                     }
                     else
@@ -247,26 +241,23 @@ public class Rizarudo : MonoBehaviour
     /// </summary>
     private void riza1End()
     {
-        Rizarudo rizarudo = this;
-        var gameObject = ((Component)((Component)transform).transform.Find("RizaGloop1")).gameObject;
-        gameObject.SetActive(false);
+        var riza1OBJ = transform.Find("RizaGloop1").gameObject;
+        riza1OBJ.SetActive(false);
         DateManger.DayCnt++;
         DateManger.DateSaveRiza();
-        rizarudo.tweetSet();
+        tweetSet();
         _riza2OBJ.SetActive(true);
-        rizarudo.riza2Start();
+        riza2Start();
     }
 
     private void riza2Start()
     {
-        Rizarudo rizarudo = this;
-        GameObject gameObject =
+        GameObject muraOBJ =
             (GameObject)Instantiate(Resources.Load("Prefabs/MuraAll"));
-        var gameObject2 = GameObject.Find("ParticleManager").gameObject;
-        gameObject.transform.parent = gameObject2.transform;
-        gameObject.transform.localPosition = new Vector3(0, 0.68f, 1f);
-        _rizaMuraS = (MovieClipBehaviour)gameObject.GetComponent(typeof(MovieClipBehaviour));
-        rizarudo.StartCoroutine_Auto(timeidoChk());
+        muraOBJ.transform.parent = GameObject.Find("ParticleManager").transform;
+        muraOBJ.transform.localPosition = new Vector3(0, 0.68f, 1f);
+        _rizaMuraS = (MovieClipBehaviour)muraOBJ.GetComponent(typeof(MovieClipBehaviour));
+        StartCoroutine_Auto(timeidoChk());
     }
 
     /// <summary>
@@ -281,19 +272,16 @@ public class Rizarudo : MonoBehaviour
         while(true) {
             if (_mae_level <= DateManger.Level)
             {
-                _timeiTextS =
-                    (Text)((Component)((Component)transform).transform.Find("RizaGloop2/TimeiString"))
-                    .GetComponent("Text");
+                _timeiTextS = (Text)transform.Find("RizaGloop2/TimeiString").GetComponent("Text");
                 _timeiTextS.TextPut(DateManger.TimeidoName[_mae_level]);
                 // The village animation frame index equals the level number.
                 _rizaMuraS.movieClip.gotoAndStop(_mae_level);
                 if (cnt != 0)
                 {
-                    GameObject gameObject =
+                    GameObject tapOBJ =
                         (GameObject)Instantiate(Resources.Load("Prefabs/ParticleTap"));
-                    var gameObject2 = GameObject.Find("ParticleManager").gameObject;
-                    gameObject.transform.parent = gameObject2.transform;
-                    gameObject.transform.localPosition = new Vector3(0, 0.68f, 1f);
+                    tapOBJ.transform.parent = GameObject.Find("ParticleManager").transform;
+                    tapOBJ.transform.localPosition = new Vector3(0, 0.68f, 1f);
                     AudioManager.Instance.PlaySE("se5");
                 }
 
@@ -318,16 +306,12 @@ public class Rizarudo : MonoBehaviour
 
     private void btnSet()
     {
-        const int num = 0;
-        Vector3 vector = _btnOK.transform.localPosition;
-        var t = vector.x = num;
-        Vector3 vector2;
-        _btnOK.transform.localPosition = vector2 = vector;
-        const int num2 = 575;
-        Vector3 vector3 = _btnTweet.transform.localPosition;
-        var x = vector3.x = num2;
-        Vector3 vector4;
-        _btnTweet.transform.localPosition = vector4 = vector3;
+        Vector3 okPos = _btnOK.transform.localPosition;
+        okPos.x = 0;
+        _btnOK.transform.localPosition = okPos;
+        Vector3 tweetPos = _btnTweet.transform.localPosition;
+        tweetPos.x = 575;
+        _btnTweet.transform.localPosition = tweetPos;
     }
 
     /// <summary>
