@@ -81,10 +81,9 @@ public class CharMove : MonoBehaviour {
 		this._okaneS = ( ( Text ) ( GameObject.Find( "Okane" ).GetComponent( "Text" ) ) );
 		this._putS = ( ( CharPut ) ( GameObject.Find( "Script" ).GetComponent( "CharPut" ) ) );
 		this._timeidoS = ( ( Text ) ( GameObject.Find( "Timeido" ).GetComponent( "Text" ) ) );
-		var gs = this;
-		gs.changeZ();
-		gs.ikisaki();
-		gs.nextIkisaki();
+		changeZ();
+		ikisaki();
+		nextIkisaki();
 		int niseki;
 		
 		niseki = 0;
@@ -132,10 +131,9 @@ public class CharMove : MonoBehaviour {
 		}
 
  public virtual void  Update (){
-		var gs = this;
 		if (((GameManager.Move))) {
-		gs.mymove();
-		gs.matiCnt();
+		mymove();
+		matiCnt();
 		}
 		}
 
@@ -151,7 +149,6 @@ public class CharMove : MonoBehaviour {
 	///	 待ち時間の処理
 	/// </summary>
 	private void matiCnt() {
-		var gs = this;
 		// 入角までいく時と帰る時はクールタイムの処理を行わない
 		if( Ugoki != 2 && Ugoki != 5 && Ugoki != 6 && Ugoki != 8 ){
 		   _cnt += Time.deltaTime;
@@ -160,16 +157,16 @@ public class CharMove : MonoBehaviour {
 			if (!_cntChk && _cnt > _cntMae ){
 				 _cntChk = true;
 				 if(Ugoki == 3){
-					gs.hukidashi(11);
+					hukidashi(11);
 				}else{
 					int nam = _mokuBasyo+5;
-					gs.hukidashi(nam);
+					hukidashi(nam);
 				}
 			}
 	
 			// 待ち時間が上限を超えた時
 			if ( _cnt > _cntMax ){
-				gs.hukidashi(14);
+				hukidashi(14);
 				_hyo = -100;
 				Invoke("matiEnd", 1.5f);
 				if(Ugoki == 1){
@@ -198,21 +195,20 @@ public class CharMove : MonoBehaviour {
 	/// </summary>
 	/// <param name="nam">  店か片付けの数値</param>
 	public virtual void GotoStart(int nam) {
-		var gs = this;
 		// A customer already heading for or standing at nam is not sent there again.
 		if (nam != _genBasyo) {
 			// States 3 to 5 and 8 mean the customer is inside a shop, so its seat is freed and it
 			// is placed at that shop's outside point before it walks.
 			if(Ugoki>= 3 && Ugoki <= 5 || Ugoki == 8){
 				_mokuS.SekiOut(this.gameObject);
-				gs.outDeru();
+				outDeru();
 			}else if(Ugoki == 1){
 				// 座標位置を先に変更しておく
 				_putS.CharOut(this.gameObject);
 			}
 			
-			gs.lootSet(nam);
-			gs.ZahyouSet();
+			lootSet(nam);
+			ZahyouSet();
 		}
 	}
 
@@ -222,8 +218,7 @@ public class CharMove : MonoBehaviour {
 	///	 開始地点の外まで向ける
 	/// </summary>
 	private void outDeru() {
-		var gs = this;
-		gs.yajiKesu();
+		yajiKesu();
 		int outside = 0;
 		switch(_genBasyo){
 			case 1:
@@ -245,7 +240,7 @@ public class CharMove : MonoBehaviour {
 				Debug.Log("era:店内にいた場合退出"+ _genBasyo + "///" + outside + "///" + Ugoki);
 				break;
 		}
-		Vector2 Zahyou = gs.rootZa(outside);
+		Vector2 Zahyou = rootZa(outside);
 		// This is a jump, not a walk: the customer appears straight away at the waypoint outside
 		// the shop.
 		this.transform.localPosition = new Vector3(Zahyou.x, Zahyou.y, this.transform.localPosition.z);
@@ -257,12 +252,11 @@ public class CharMove : MonoBehaviour {
 	/// </summary>
 	/// <param name="nam">  何番目のルートか</param>
 	private void lootSet(int nam) {
-		var gs = this;
 		// lootSet resets the customer to walking and clears the patience timer, so time spent
 		// walking never counts against patience.
 		Ugoki = 2;
 		_siteiBasyo = nam;
-		gs.cntSyoki();
+		cntSyoki();
 		switch(_siteiBasyo){
 			case 1:
 				_rootMap = MiseLoadDate.MapRoot1(_genBasyo);
@@ -303,25 +297,24 @@ public class CharMove : MonoBehaviour {
 	///	ゴールの座標セット
 	/// </summary>
 	private void ZahyouSet() {
-		var gs = this;
 		// When the route still has waypoints, the next one is taken; once it is empty, the arrival
 		// at _siteiBasyo is handled.
 		if(_rootMap.length > 0){
-			gs.yajiKesu();
+			yajiKesu();
 			// ルートの第一項を確認
-			Vector2 Zahyou = gs.rootZa(System.Convert.ToInt32(_rootMap[0]));
+			Vector2 Zahyou = rootZa(System.Convert.ToInt32(_rootMap[0]));
 			this._target = new Vector3(Zahyou.x, Zahyou.y, this.transform.localPosition.z);
 			_rootMap.splice(0,1); // マップルートを削除
-			gs.warkSet();
+			warkSet();
 			Ugoki = 2;
-			gs.hukidashi(15);
+			hukidashi(15);
 		}else{
 			_genBasyo = _siteiBasyo;
 			switch(_siteiBasyo){
 				case 6:
 					// 6 is the off-screen exit for rating; 7 is the final exit, where the object
 					// is destroyed.
-					gs.hyoukaStart();
+					hyoukaStart();
 					break;
 				case 7:
 					_putS.CharDestroy(this.gameObject);
@@ -333,27 +326,27 @@ public class CharMove : MonoBehaviour {
 						// MiseIn returning 0 means there was no room; the customer gets angry and
 						// leaves with the lowest rating.
 						if(canIn == 0){
-							gs.hukidashi(22);
+							hukidashi(22);
 							_hyo = -100;
-							gs.ikariStart();
+							ikariStart();
 						}else{
 							switch(_mokuBasyo){
 								case 1:
-									gs.anime(16);
+									anime(16);
 									break;
 								case 2:
 								case 3:
-									gs.anime(15);
+									anime(15);
 									break;
 								case 4:
 									// For shops 4 and 5 the value from MiseIn shifts the animation
 									// frame: shop 4 uses canIn + 8, shop 5 uses canIn + 16.
 									int idx = canIn+8;
-									gs.anime(idx);
+									anime(idx);
 									break;
 								case 5:
 									int idx2 = canIn+16;
-									gs.anime(idx2);
+									anime(idx2);
 									break;
 								default:
 									break;
@@ -362,8 +355,8 @@ public class CharMove : MonoBehaviour {
 					}else{
 					// 違う店に着いた場合の処理
 						int huki = _mokuBasyo+15;
-						gs.hukidashi(huki);
-						gs.ikariStart();
+						hukidashi(huki);
+						ikariStart();
 					}
 				break;
 			}
@@ -431,7 +424,6 @@ public class CharMove : MonoBehaviour {
 	///	 移動処理
 	/// </summary>
 	private void mymove() {
-		var gs = this;
 		// これから動く座標が存在すれば
 		if(_target != Vector3.zero){
 			// 進める
@@ -441,14 +433,14 @@ public class CharMove : MonoBehaviour {
 			float distToTarget = Vector2.Distance(this.transform.localPosition, _target);
 	
 			// X座標の値を遠近感に合わせて動かす
-			gs.changeZ();
+			changeZ();
 			
 			//もし距離がちょうどより小さければ移動してない
 			if(0.01f > distToTarget ){
 				// 目的地に対応する位置に
 				_target = Vector2.zero;
-				gs.warkSet();
-				gs.ZahyouSet();
+				warkSet();
+				ZahyouSet();
 			}
 		}
 	}
@@ -473,7 +465,6 @@ public class CharMove : MonoBehaviour {
 	///	 目的地に向かって歩けるようにする．
 	/// </summary>
 	private void warkSet() {
-		var gs = this;
 		// 目標までの差
 		float distToTargetX = Mathf.Abs(_target.x - this.transform.position.x);
 		float distToTargetY = Mathf.Abs(_target.y - this.transform.position.y);
@@ -482,16 +473,16 @@ public class CharMove : MonoBehaviour {
 		if(distToTargetX > distToTargetY){
 			// どっち向きに行くか
 			if(_target.x > this.transform.position.x){
-					gs.anime(3);
+					anime(3);
 				}else{
-					gs.anime(2);
+					anime(2);
 			}
 		}else{
 			// どっち向きに行くか
 			if(_target.y > this.transform.position.y){
-				gs.anime(4);
+				anime(4);
 				}else{
-				gs.anime(1);
+				anime(1);
 			}
 		}
 	}
@@ -516,8 +507,7 @@ public class CharMove : MonoBehaviour {
 	///	 怒り開始
 	/// </summary>
 	private void ikariStart() {
-		var gs = this;
-		gs.anime(5);
+		anime(5);
 		_hyo = -100;
 		Invoke("ikariEnd", 0.5f);
 	}
@@ -525,29 +515,27 @@ public class CharMove : MonoBehaviour {
 	///	 怒り終了
 	/// </summary>
 	private void ikariEnd() {
-		var gs = this;
-		gs.hukidashi(15); // ふきだしをデフォに
+		hukidashi(15); // ふきだしをデフォに
 		GotoStart(6);
 	}
 	/// <summary>
 	///	 評価開始
 	/// </summary>
 	private void hyoukaStart() {
-		var gs = this;
 		Vector2 pp = new Vector2(this.transform.position.x, this.transform.position.y+0.5f);
 		// A rating of zero or below (a timeout or anger sets -100) takes one point off TimeiPoint,
 		// which is held at zero or above.
 		if(_hyo <= 0){
-			gs.hukidashi(21);
+			hukidashi(21);
 			StartCoroutine(_particleS.ParticleSet(5, pp, 1));
 			// 評価
-			gs.syukei(-1);
+			syukei(-1);
 			AudioManager.Instance.PlaySE("se7");
 		}else{
 			// ふきだし
-			gs.hukidashi(13); // ぷんぷん
+			hukidashi(13); // ぷんぷん
 			// 評価
-			gs.syukei(_hyo);
+			syukei(_hyo);
 			// Particle count is _hyo / 3 with a minimum of 1; for example _hyo = 7 gives 2.
 			int idx = _hyo/3;
 			if(idx == 0){
@@ -557,7 +545,7 @@ public class CharMove : MonoBehaviour {
 			AudioManager.Instance.PlaySE("se9");
 		}
 	// アニメ
-	gs.anime(5);
+	anime(5);
 	Invoke("hyoukaEnd", 1.5f);
 	}
 	/// <summary>
@@ -577,9 +565,8 @@ public class CharMove : MonoBehaviour {
 	///	 評価終了
 	/// </summary>
 	public virtual void hyoukaEnd() {
-		var gs = this;
 		Ugoki = 2;
-		gs.hukidashi(15); // ふきだしをデフォに
+		hukidashi(15); // ふきだしをデフォに
 		GotoStart(7);
 	}
 
@@ -589,12 +576,11 @@ public class CharMove : MonoBehaviour {
 	/// </summary>
 	/// <param name="money"></param>
 	public virtual void OkaneOut(int money) {
-		var gs = this;
 		Ugoki = 3;
 		_cnt = 0;
 		_money = money;
-		gs.anime(5);
-		gs.hukidashi(12); // 代金を請求する
+		anime(5);
+		hukidashi(12); // 代金を請求する
 	}
 
 
@@ -610,7 +596,6 @@ public class CharMove : MonoBehaviour {
 	/// </summary>
 	/// <remarks>料金を払う．止める．アニメ出して，一秒後だす</remarks>
 	public virtual void OkaneEnd() {
-		var gs = this;
 		Ugoki = 8;
 		// Each paid visit adds the level given by HyouOut, so HyouOut has to be called before
 		// OkaneEnd.
@@ -620,7 +605,7 @@ public class CharMove : MonoBehaviour {
 		GameManager.Money += _money;
 		// ，フォントで表示
 		_okaneS.TextPut(GameManager.Money);
-		gs.hukidashi(15); // ふきだしをデフォに
+		hukidashi(15); // ふきだしをデフォに
 		// ，効果音
 		AudioManager.Instance.PlaySE("se4");
 		Vector2 pp = new Vector2(this.transform.position.x, this.transform.position.y+0.5f);
@@ -637,10 +622,9 @@ public class CharMove : MonoBehaviour {
 	///	 料金完了後の次の処理
 	/// </summary>
 	private void OkaneEndNext() {
-		var gs = this;
-		gs.cntSyoki();
+		cntSyoki();
 		Ugoki = 4;
-		gs.nextIkisaki();
+		nextIkisaki();
 	}
 
 
@@ -681,11 +665,10 @@ public class CharMove : MonoBehaviour {
 	///	 次の行き先をセットする
 	/// </summary>
 	private void nextIkisaki() {
-		var gs = this;
 		if(_mokuHai.length > 0){
 			_mokuBasyo = System.Convert.ToInt32(_mokuHai[0]);
 			_mokuHai.splice(0,1); // 配列の数値を1こさげる
-			gs.hukidashi(_mokuBasyo);
+			hukidashi(_mokuBasyo);
 		}else{
 			// Once every planned shop has been visited, the customer heads to the rating exit.
 			GotoStart(6);

@@ -66,22 +66,20 @@ public class CharPlayer : MonoBehaviour {
 	///	 開始処理
 	/// </summary>
 	public virtual void Start() {
-		var gs = this;
 		// 初期設定
-		gs.gotoSet();
+		gotoSet();
 		// ゴール座標設定
-		gs.ZahyouSet();
+		ZahyouSet();
 	}
 	/// <summary>
 	///	 処理
 	/// </summary>
 	public virtual void Update() {
-		var gs = this;
 		if(GameManager.Move){
 			// While _cnt is above zero the helper stands still; ZahyouSet sets it to _cntMax (2
 			// seconds) when it picks another waypoint by the door.
 			if (_cnt <= 0){
-				gs.mymove();
+				mymove();
 			}else{
 				// クールタイム
 				_cnt -= Time.deltaTime;
@@ -94,7 +92,6 @@ public class CharPlayer : MonoBehaviour {
 	///	 移動処理
 	/// </summary>
 	private void mymove() {
-		var gs = this;
 		// これから動く座標が存在すれば
 		if(_target != Vector3.zero){
 			// 進める
@@ -104,7 +101,7 @@ public class CharPlayer : MonoBehaviour {
 			float distToTarget = Vector2.Distance(this.transform.localPosition, _target);
 	
 			// X座標の値を遠近感に合わせて動かす
-			gs.changeZ();
+			changeZ();
 			
 			//もし距離がちょうどより小さければ移動してない
 			if(0.01f > distToTarget ){
@@ -112,8 +109,8 @@ public class CharPlayer : MonoBehaviour {
 				_target = Vector2.zero;
 				// The facing chosen here is replaced straight away, because ZahyouSet calls
 				// warkSet again with the new target.
-				gs.warkSet();
-				gs.ZahyouSet();
+				warkSet();
+				ZahyouSet();
 			}
 		}
 	}
@@ -123,7 +120,6 @@ public class CharPlayer : MonoBehaviour {
 	///	 ゴールの座標セット
 	/// </summary>
 	private void ZahyouSet() {
-		var dp = this;
 		// A new leg is planned only when the queue is empty; otherwise ZahyouSet just takes the
 		// next queued waypoint.
 		if(_rootMap.length == 0){
@@ -182,7 +178,7 @@ public class CharPlayer : MonoBehaviour {
 						default:
 							// gotoSet refills _rootMap with the route to the next shop; the shared
 							// code after the switch then reads element 0 of that route.
-							dp.gotoSet();
+							gotoSet();
 							_door1.movieClip.gotoAndPlay(2);
 						break;
 					}
@@ -202,7 +198,7 @@ public class CharPlayer : MonoBehaviour {
 							_cnt = _cntMax;
 						break;
 						default:
-							dp.gotoSet();
+							gotoSet();
 							_door2.movieClip.gotoAndPlay(2);
 						break;
 					}
@@ -222,7 +218,7 @@ public class CharPlayer : MonoBehaviour {
 							_cnt = _cntMax;
 						break;
 						default:
-							dp.gotoSet();
+							gotoSet();
 							_door3.movieClip.gotoAndPlay(2);
 						break;
 					}
@@ -242,7 +238,7 @@ public class CharPlayer : MonoBehaviour {
 							_cnt = _cntMax;
 						break;
 						default:
-							dp.gotoSet();
+							gotoSet();
 							_door4.movieClip.gotoAndPlay(2);
 						break;
 					}
@@ -262,7 +258,7 @@ public class CharPlayer : MonoBehaviour {
 							_cnt = _cntMax;
 						break;
 						default:
-							dp.gotoSet();
+							gotoSet();
 							_door5.movieClip.gotoAndPlay(2);
 						break;
 					}
@@ -274,10 +270,10 @@ public class CharPlayer : MonoBehaviour {
 		}
 		// If the switch leaves _rootMap empty (the default case, or a route lookup that returns
 		// nothing), reading element 0 here fails.
-		Vector2 Zahyou = dp.rootZa(System.Convert.ToInt32(_rootMap[0]));
+		Vector2 Zahyou = rootZa(System.Convert.ToInt32(_rootMap[0]));
 		this._target = new Vector3(Zahyou.x, Zahyou.y, this.transform.localPosition.z);
 		_rootMap.splice(0,1);
-		dp.warkSet();
+		warkSet();
 	}
 
 
@@ -286,7 +282,6 @@ public class CharPlayer : MonoBehaviour {
 	///	 次の行き先をセットする
 	/// </summary>
 	private void gotoSet() {
-		var gs = this;
 		int ra;
 		// Level 1 gives Random.Range(1, 2), which always picks shop 1; from level 4 on, all of
 		// shops 1 to 5 can be picked.
@@ -298,7 +293,7 @@ public class CharPlayer : MonoBehaviour {
 		// 1のときは，片付けにしか行かない
 		int cnt = Random.Range(1,ra);
 		_siteiBasyo = cnt;
-		gs.lootSet();
+		lootSet();
 	}
 
 	/// <summary>
@@ -350,7 +345,6 @@ public class CharPlayer : MonoBehaviour {
 	///	 次の目的地目的地に向かって歩けるようにする．
 	/// </summary>
 	private void warkSet() {
-		var dp = this;
 		// 目標までの差
 		float distToTargetX = Mathf.Abs(_target.x - this.transform.position.x);
 		float distToTargetY = Mathf.Abs(_target.y - this.transform.position.y);
@@ -359,9 +353,9 @@ public class CharPlayer : MonoBehaviour {
 		if(distToTargetX > distToTargetY){
 			// どっち向きに行くか
 			if(_target.x > this.transform.position.x){
-					dp.anime(3);
+					anime(3);
 				}else{
-					dp.anime(2);
+					anime(2);
 			}
 		}else{
 			// どっち向きに行くか
@@ -370,22 +364,22 @@ public class CharPlayer : MonoBehaviour {
 				// frames 10 to 14 in place of the plain up frame 4.
 				switch(_siteiBasyo){
 					case 6:
-						dp.anime(10);
+						anime(10);
 						break;
 					case 7:
-						dp.anime(11);
+						anime(11);
 						break;
 					case 8:
-						dp.anime(12);
+						anime(12);
 						break;
 					case 9:
-						dp.anime(13);
+						anime(13);
 						break;
 					case 10:
-						dp.anime(14);
+						anime(14);
 						break;
 					default:
-						dp.anime(4);
+						anime(4);
 						break;
 					}
 				}else{
@@ -393,22 +387,22 @@ public class CharPlayer : MonoBehaviour {
 					// place of the plain down frame 1.
 					switch(_siteiBasyo){
 						case 6:
-							dp.anime(5);
+							anime(5);
 							break;
 						case 7:
-							dp.anime(6);
+							anime(6);
 							break;
 						case 8:
-							dp.anime(7);
+							anime(7);
 							break;
 						case 9:
-							dp.anime(8);
+							anime(8);
 							break;
 						case 10:
-							dp.anime(9);
+							anime(9);
 							break;
 					default:
-						dp.anime(1);
+						anime(1);
 						break;
 					}
 			}

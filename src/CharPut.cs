@@ -56,12 +56,11 @@ public class CharPut : MonoBehaviour {
 		}
 
  public virtual void  Update (){
-		var gs = this;
 		if (((GameManager.Move))) {
 		if (((_endChk))) {
-		    gs.nokoriChk();
+		    nokoriChk();
 		} else {
-		    gs.tabiSyutugen();
+		    tabiSyutugen();
 		}
 		}
 		}
@@ -70,13 +69,12 @@ public class CharPut : MonoBehaviour {
 	///	 旅行者出現
 	/// </summary>
 	private void tabiSyutugen() {
-		var gs = this;
 	// 最大出現数以下だったら
 	if(_cntMax > _cnt){
 		// クールタイムが上限超えたら
 		if(_deruCnt > _deruMax){
 			// スポーンさせる。
-			gs.charSet();
+			charSet();
 			_deruCnt = 0;
 		}else{
 			_deruCnt += Time.deltaTime;
@@ -88,9 +86,8 @@ public class CharPut : MonoBehaviour {
 	///	 キャラクターをセット
 	/// </summary>
 	private void charSet() {
-		var gs = this;
 		int[] narab = new int[] { 0, 1, 2, 3 };
-		gs.ShuffleIntAry(narab);
+		ShuffleIntAry(narab);
 		// The shuffled order picks a random free slot out of four; when all slots are full,
 		// nothing is spawned and _cnt stays the same.
 		for (int n =0;n< _narabiMax ;n++ ) {
