@@ -46,9 +46,8 @@ public class Bar : MonoBehaviour
 			_jikan_cnt = _jikan_max;
 			_miseS.MiseOut(gameObject, _nam);
 		}
-		float myM = _memori_up * _jikan_cnt;
 		Vector3 myVec = _objBar.transform.localScale;
-		myVec.x = myM;
+		myVec.x = _memori_up * _jikan_cnt;
 		_objBar.transform.localScale = myVec;
 	}
 }

@@ -159,8 +159,7 @@ public class CharMove : MonoBehaviour {
 				 if(Ugoki == 3){
 					hukidashi(11);
 				}else{
-					int nam = _mokuBasyo+5;
-					hukidashi(nam);
+					hukidashi(_mokuBasyo+5);
 				}
 			}
 	
@@ -341,12 +340,10 @@ public class CharMove : MonoBehaviour {
 								case 4:
 									// For shops 4 and 5 the value from MiseIn shifts the animation
 									// frame: shop 4 uses canIn + 8, shop 5 uses canIn + 16.
-									int idx = canIn+8;
-									anime(idx);
+									anime(canIn+8);
 									break;
 								case 5:
-									int idx2 = canIn+16;
-									anime(idx2);
+									anime(canIn+16);
 									break;
 								default:
 									break;
@@ -354,8 +351,7 @@ public class CharMove : MonoBehaviour {
 						}
 					}else{
 					// 違う店に着いた場合の処理
-						int huki = _mokuBasyo+15;
-						hukidashi(huki);
+						hukidashi(_mokuBasyo+15);
 						ikariStart();
 					}
 				break;
@@ -454,10 +450,9 @@ public class CharMove : MonoBehaviour {
 		float nowY = this.transform.localPosition.y;
 		// Yがずれる数値
 		float nam = _kisoZ + (nowY + _bigY) * _haba;
-		float mae = nam;
 		// zに代入
 		Vector3 getZ = this.transform.localPosition;
-		getZ.z = mae ;
+		getZ.z = nam;
 		this.transform.localPosition = getZ;
 	}
 
@@ -682,11 +677,9 @@ public class CharMove : MonoBehaviour {
 		// This exact float match moves the arrow only when it sits on this customer's x, pushing
 		// it off screen to x = 10.
 		if(_yajiOBJ.transform.localPosition.x == this.transform.localPosition.x){
-			int huka = 10;
-			Vector3 getScale = _yajiOBJ.transform.position;
-			float mae = huka;
-			getScale.x = mae;// 画面外まで広げる
-			_yajiOBJ.transform.position = getScale;
+			Vector3 getPos = _yajiOBJ.transform.position;
+			getPos.x = 10;// 画面外まで広げる
+			_yajiOBJ.transform.position = getPos;
 		}
 	}
 }

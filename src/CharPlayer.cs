@@ -291,8 +291,7 @@ public class CharPlayer : MonoBehaviour {
 			ra = 6;
 		}
 		// 1のときは，片付けにしか行かない
-		int cnt = Random.Range(1,ra);
-		_siteiBasyo = cnt;
+		_siteiBasyo = Random.Range(1,ra);
 		lootSet();
 	}
 
@@ -332,10 +331,9 @@ public class CharPlayer : MonoBehaviour {
 		float nowY = this.transform.localPosition.y;
 		// Yがずれる数値
 		float nam = _kisoZ + (nowY + _bigY) * _haba;
-		float mae = nam;
 		// zに代入
 		Vector3 getZ = this.transform.localPosition;
-		getZ.z = mae ;
+		getZ.z = nam;
 		this.transform.localPosition = getZ;
 	}
 

@@ -102,8 +102,7 @@ public class CharPut : MonoBehaviour {
 				_narabi[ra] = obj;
 				_charAll.push(obj);
 				// Queue slots have fixed x positions of -1.5 to 1.5 at y = 2.3.
-				Vector3 ga = new Vector3(_zaX[ra], _zaY, 5);
-				obj.transform.position = ga;
+				obj.transform.position = new Vector3(_zaX[ra], _zaY, 5);
 				_cnt++;
 				break;
 			}

@@ -74,15 +74,12 @@ public class CharTap : UnityEngine.MonoBehaviour
 	public virtual void TapRayChar(UnityEngine.GameObject obj)
 	{
 		this._char = obj;
-		float x = obj.transform.position.x;
 		UnityEngine.Vector3 sekiXY = this._yajiOBJ.transform.position;
-		float xy;
 		UnityEngine.Vector3 yajiXY;
-		sekiXY.x = x;
+		sekiXY.x = obj.transform.position.x;
 		this._yajiOBJ.transform.position = sekiXY;
-		xy = obj.transform.position.y + 0.25f;
 		yajiXY = this._yajiOBJ.transform.position;
-		yajiXY.y = xy;
+		yajiXY.y = obj.transform.position.y + 0.25f;
 		this._yajiOBJ.transform.position = yajiXY;
 	}
 
@@ -106,32 +103,31 @@ public class CharTap : UnityEngine.MonoBehaviour
 			if (nam != 0)
 			{
 				UnityEngine.GameObject obj = null;
-				int switchValue = nam;
-				if (switchValue == 1)
+				if (nam == 1)
 				{
 					obj = this._mise1;
 				}
 				else
 				{
-					if (switchValue == 2)
+					if (nam == 2)
 					{
 						obj = this._mise2;
 					}
 					else
 					{
-						if (switchValue == 3)
+						if (nam == 3)
 						{
 							obj = this._mise3;
 						}
 						else
 						{
-							if (switchValue == 4)
+							if (nam == 4)
 							{
 								obj = this._mise4;
 							}
 							else
 							{
-								if (switchValue == 5)
+								if (nam == 5)
 								{
 									obj = this._mise5;
 								}
@@ -151,8 +147,7 @@ public class CharTap : UnityEngine.MonoBehaviour
 						// is still cleared and the sound still plays.
 						if (!(charMove.Ugoki == 2 || charMove.Ugoki == 5 || charMove.Ugoki == 6 || charMove.Ugoki == 7 || charMove.Ugoki == 8))
 						{
-							int sekiNam = mise.Nam;
-							charMove.GotoStart(sekiNam);
+							charMove.GotoStart(mise.Nam);
 						}
 						// Clearing the selection means each customer tap sends at most one move;
 						// the next shop tap does nothing until another customer is tapped.

@@ -20,7 +20,7 @@ public class GameManager : UnityEngine.MonoBehaviour
 
 	public virtual void Awake()
 	{
-		this._stageStopObj = UnityEngine.GameObject.Find("StageStopAll").gameObject;
+		this._stageStopObj = UnityEngine.GameObject.Find("StageStopAll");
 	}
 
 	public virtual void Start()
@@ -59,8 +59,8 @@ public class GameManager : UnityEngine.MonoBehaviour
 	{
 		GameManager.Move = true;
 		UnityEngine.GameObject dayStart;
-		dayStart = UnityEngine.GameObject.Find("DayStart").gameObject;
-		UnityEngine.Object.Destroy(dayStart.gameObject);
+		dayStart = UnityEngine.GameObject.Find("DayStart");
+		UnityEngine.Object.Destroy(dayStart);
 		this._stageStopObj.SetActive(true);
 	}
 
@@ -73,7 +73,7 @@ public class GameManager : UnityEngine.MonoBehaviour
 		UnityEngine.GameObject pre;
 		pre = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Prefabs/Rizarudo"));
 		UnityEngine.GameObject anchor;
-		anchor = UnityEngine.GameObject.Find("Anchor").gameObject;
+		anchor = UnityEngine.GameObject.Find("Anchor");
 		pre.transform.parent = anchor.transform;
 		pre.transform.localScale = new UnityEngine.Vector3(1f, 1f, 1f);
 		pre.transform.localPosition = new UnityEngine.Vector3(0f, 0f, 0f);

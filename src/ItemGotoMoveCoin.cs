@@ -30,9 +30,8 @@ public class ItemGotoMoveCoin : MonoBehaviour
 				//距離が0.01未満なら目標リセット
 				target = Vector3.zero;
 				//パーティクルの終了
-				string myName = gameObject.name;
 				// The parent must receive PaticleEnd, otherwise SendMessage logs an error.
-				transform.parent.gameObject.SendMessage("PaticleEnd",myName);
+				transform.parent.gameObject.SendMessage("PaticleEnd",gameObject.name);
 				
 				//自身の消滅
 				Destroy(gameObject);

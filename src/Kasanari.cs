@@ -19,10 +19,8 @@ public class Kasanari : MonoBehaviour
 	}
 	private void  changeZ()
 	{
-		float tmpFloat = _kisoZ + (transform.position.y + _bigY) * _haba;
-		
 		Vector3 myPos = transform.position;
-		myPos.z = tmpFloat;
+		myPos.z = _kisoZ + (transform.position.y + _bigY) * _haba;
 		transform.position = myPos;
 	}
 }

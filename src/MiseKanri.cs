@@ -315,7 +315,7 @@ public class MiseKanri : UnityEngine.MonoBehaviour
 				this._doorS.movieClip.gotoAndPlay(2);
 				UnityEngine.GameObject barObj;
 				barObj = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this._barPre);
-				barObj.transform.parent = this._barPut.gameObject.transform;
+				barObj.transform.parent = this._barPut.transform;
 				barObj.transform.localScale = new UnityEngine.Vector3(1f, 1f, 1f);
 				barObj.transform.localPosition = new UnityEngine.Vector3(this._sekiBarXY[i].x, this._sekiBarXY[i].y, 0f);
 				Bar bar;
@@ -324,7 +324,6 @@ public class MiseKanri : UnityEngine.MonoBehaviour
 				seki = this._seki[i];
 				bar.SetBar(this._barMax[seki], this.gameObject, i);
 				float zaFlont;
-				zaFlont = default(float);
 				// Seats 0 and 1 get z 4 and seats 2 and 3 get z 5, so front-row customers draw
 				// over the back row.
 				if (i <= 1)

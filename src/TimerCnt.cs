@@ -55,8 +55,7 @@ public class TimerCnt : MonoBehaviour
 	private void  hyouji()
 	{
 		// mm:ss with floor. For example, 75.4 shows as 01:15.
-		string sec = string.Format("{0:00}:{1:00}", System.Math.Floor(_timer / 60), System.Math.Floor(_timer % 60));
-		label.text = sec;
+		label.text = string.Format("{0:00}:{1:00}", System.Math.Floor(_timer / 60), System.Math.Floor(_timer % 60));
 	}
 	
 	private void  timeEnd()

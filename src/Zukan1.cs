@@ -21,7 +21,6 @@ public class Zukan1 : ZukanManager
 	{
 		// BoxChk(false) runs before the object is hidden.
 		BoxChk(false);
-		GameObject tmpOBJ = gameObject;
-		tmpOBJ.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

@@ -8,7 +8,7 @@ public class ZukanIcon : MonoBehaviour
 	public virtual void  Start()
 	{
 		// Starts hidden, and the reference is fetched while the object is still present.
-		zukan1.gameObject.SetActive(false);
+		zukan1.SetActive(false);
 		_zukanS = (Zukan1) zukan1.GetComponent("Zukan1");
 	}
 	public virtual void  Update()
@@ -17,7 +17,7 @@ public class ZukanIcon : MonoBehaviour
 	public virtual void  BTN_zukanON()
 	{
 		//NGUIのBTN_zukan
-		zukan1.gameObject.SetActive(true);
+		zukan1.SetActive(true);
 		_zukanS.BoxChk(true);
 	}
 }

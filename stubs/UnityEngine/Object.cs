@@ -144,8 +144,6 @@ namespace UnityEngine
 
 		public Transform transform => (Transform)components[0];
 
-		public GameObject gameObject => this;
-
 		public bool activeSelf => _active;
 
 		public bool activeInHierarchy => _active && !Dead && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
