@@ -216,8 +216,8 @@ public class HouchiPut : MonoBehaviour
 	{	
 		//Ticksで現在の時間の取得
 		long nowTicks = DateTime.Now.Ticks;
-		//Ticksの差分を10,000,000で割って秒で計算
-		long keikaTime10 = (nowTicks - oldTicks) / 10000000;
+		//Ticksの差分をTimeSpan.TicksPerSecondで割って秒で計算
+		long keikaTime = (nowTicks - oldTicks) / TimeSpan.TicksPerSecond;
 			
 		bool myCheck = false;
 		
@@ -226,10 +226,10 @@ public class HouchiPut : MonoBehaviour
 		while (!myCheck)
 		{
 			//経過時間が _keikaTimeMax 秒を超えているか
-			if (keikaTime10 > _keikaTimeMax)
+			if (keikaTime > _keikaTimeMax)
 			{
 				//差分
-				keikaTime10 -= _keikaTimeMax;
+				keikaTime -= _keikaTimeMax;
 				
 				//Maxより少ないか
 				if (_itemObj.length < _itemMax)
