@@ -206,7 +206,7 @@ public class CharMove : MonoBehaviour {
 				_putS.CharOut(this.gameObject);
 			}
 			
-			lootSet(nam);
+			rootSet(nam);
 			ZahyouSet();
 		}
 	}
@@ -250,8 +250,8 @@ public class CharMove : MonoBehaviour {
 	///	 目的までのルートを決める
 	/// </summary>
 	/// <param name="nam">  何番目のルートか</param>
-	private void lootSet(int nam) {
-		// lootSet resets the customer to walking and clears the patience timer, so time spent
+	private void rootSet(int nam) {
+		// rootSet resets the customer to walking and clears the patience timer, so time spent
 		// walking never counts against patience.
 		Ugoki = 2;
 		_siteiBasyo = nam;
@@ -304,7 +304,7 @@ public class CharMove : MonoBehaviour {
 			Vector2 Zahyou = rootZa(System.Convert.ToInt32(_rootMap[0]));
 			this._target = new Vector3(Zahyou.x, Zahyou.y, this.transform.localPosition.z);
 			_rootMap.splice(0,1); // マップルートを削除
-			warkSet();
+			walkSet();
 			Ugoki = 2;
 			hukidashi(15);
 		}else{
@@ -435,7 +435,7 @@ public class CharMove : MonoBehaviour {
 			if(0.01f > distToTarget ){
 				// 目的地に対応する位置に
 				_target = Vector2.zero;
-				warkSet();
+				walkSet();
 				ZahyouSet();
 			}
 		}
@@ -459,7 +459,7 @@ public class CharMove : MonoBehaviour {
 	/// <summary>
 	///	 目的地に向かって歩けるようにする．
 	/// </summary>
-	private void warkSet() {
+	private void walkSet() {
 		// 目標までの差
 		float distToTargetX = Mathf.Abs(_target.x - this.transform.position.x);
 		float distToTargetY = Mathf.Abs(_target.y - this.transform.position.y);
@@ -532,11 +532,11 @@ public class CharMove : MonoBehaviour {
 			// 評価
 			syukei(_hyo);
 			// Particle count is _hyo / 3 with a minimum of 1; for example _hyo = 7 gives 2.
-			int idx = _hyo/3;
-			if(idx == 0){
-				idx = 1;
+			int particleCnt = _hyo/3;
+			if(particleCnt == 0){
+				particleCnt = 1;
 			}
-			StartCoroutine(_particleS.ParticleSet(2, pp, idx));
+			StartCoroutine(_particleS.ParticleSet(2, pp, particleCnt));
 			AudioManager.Instance.PlaySE("se9");
 		}
 	// アニメ
@@ -605,12 +605,12 @@ public class CharMove : MonoBehaviour {
 		AudioManager.Instance.PlaySE("se4");
 		Vector2 pp = new Vector2(this.transform.position.x, this.transform.position.y+0.5f);
 		// One coin particle per 50 money, at least one; for example 120 gives 2.
-		int idx = _money/50;
-		if(idx == 0){
-			idx = 1;
+		int particleCnt = _money/50;
+		if(particleCnt == 0){
+			particleCnt = 1;
 		}
 		//，コインパーティクル
-		StartCoroutine(this._particleS.ParticleSet(1, pp, idx));
+		StartCoroutine(this._particleS.ParticleSet(1, pp, particleCnt));
 		Invoke("OkaneEndNext", 1f);
 	}
 	/// <summary>
@@ -651,8 +651,8 @@ public class CharMove : MonoBehaviour {
 		}else{
 			ra = 4;
 		}
-		int neko = Random.Range(1, ra); // 何件回るか
-		for (int i = 0; i < neko; i++){
+		int kensu = Random.Range(1, ra); // 何件回るか
+		for (int i = 0; i < kensu; i++){
 			_mokuHai.push(hairetu[i]);
 		}
 	}

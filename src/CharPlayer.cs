@@ -6,7 +6,7 @@ public class CharPlayer : MonoBehaviour {
 	private  int _siteiBasyo ;
 
 	/// <summary>
-	/// Location the current route started from; lootSet passes it to the MiseLoadDate route
+	/// Location the current route started from; rootSet passes it to the MiseLoadDate route
 	/// lookups, and ZahyouSet copies _siteiBasyo into it once a route runs out.
 	/// </summary>
 	private  int _genBasyo ;
@@ -108,8 +108,8 @@ public class CharPlayer : MonoBehaviour {
 				// 目的地に対応する位置に
 				_target = Vector2.zero;
 				// The facing chosen here is replaced straight away, because ZahyouSet calls
-				// warkSet again with the new target.
-				warkSet();
+				// walkSet again with the new target.
+				walkSet();
 				ZahyouSet();
 			}
 		}
@@ -273,7 +273,7 @@ public class CharPlayer : MonoBehaviour {
 		Vector2 Zahyou = rootZa(System.Convert.ToInt32(_rootMap[0]));
 		this._target = new Vector3(Zahyou.x, Zahyou.y, this.transform.localPosition.z);
 		_rootMap.splice(0,1);
-		warkSet();
+		walkSet();
 	}
 
 
@@ -292,13 +292,13 @@ public class CharPlayer : MonoBehaviour {
 		}
 		// 1のときは，片付けにしか行かない
 		_siteiBasyo = Random.Range(1,ra);
-		lootSet();
+		rootSet();
 	}
 
 	/// <summary>
 	///	 次の行き先をセットする
 	/// </summary>
-	private void lootSet() {
+	private void rootSet() {
 		// Values other than 1 to 5 only log an error and keep the old _rootMap.
 		switch(_siteiBasyo){
 			case 1:
@@ -342,7 +342,7 @@ public class CharPlayer : MonoBehaviour {
 	/// <summary>
 	///	 次の目的地目的地に向かって歩けるようにする．
 	/// </summary>
-	private void warkSet() {
+	private void walkSet() {
 		// 目標までの差
 		float distToTargetX = Mathf.Abs(_target.x - this.transform.position.x);
 		float distToTargetY = Mathf.Abs(_target.y - this.transform.position.y);

@@ -147,12 +147,12 @@ public class CharPut : MonoBehaviour {
 	///	 該当のキャラを削除
 	/// </summary>
 	public virtual void CharDestroy(GameObject obj) {
-		int narabiLen = _charAll.length;
-		for (int i2 = 0; i2 < narabiLen; i2++) {
-			GameObject tempCar = (GameObject)_charAll[i2];
+		int charAllLen = _charAll.length;
+		for (int i = 0; i < charAllLen; i++) {
+			GameObject tempChar = (GameObject)_charAll[i];
 			// 該当のキャラと同じなら，配列を削除する
-			if(obj == tempCar){
-				_charAll.splice(i2, 1);
+			if(obj == tempChar){
+				_charAll.splice(i, 1);
 				Destroy(obj);
 				break;
 			}
@@ -163,9 +163,9 @@ public class CharPut : MonoBehaviour {
 	///	 残りのキャラのチェック
 	/// </summary>
 	private void nokoriChk() {
-		int narabiLen = _charAll.length;
+		int charAllLen = _charAll.length;
 		// Play ends only after PutEnd and only when every spawned customer has been destroyed.
-		if(narabiLen == 0){
+		if(charAllLen == 0){
 			// 該当STGに戻す
 			GameManager.GameEnd();
 		}

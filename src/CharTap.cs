@@ -74,10 +74,9 @@ public class CharTap : UnityEngine.MonoBehaviour
 	public virtual void TapRayChar(UnityEngine.GameObject obj)
 	{
 		this._char = obj;
-		UnityEngine.Vector3 sekiXY = this._yajiOBJ.transform.position;
-		UnityEngine.Vector3 yajiXY;
-		sekiXY.x = obj.transform.position.x;
-		this._yajiOBJ.transform.position = sekiXY;
+		UnityEngine.Vector3 yajiXY = this._yajiOBJ.transform.position;
+		yajiXY.x = obj.transform.position.x;
+		this._yajiOBJ.transform.position = yajiXY;
 		yajiXY = this._yajiOBJ.transform.position;
 		yajiXY.y = obj.transform.position.y + 0.25f;
 		this._yajiOBJ.transform.position = yajiXY;

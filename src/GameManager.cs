@@ -33,8 +33,8 @@ public class GameManager : UnityEngine.MonoBehaviour
 		// starts.
 		this._stageStopObj.SetActive(false);
 		this.DaySet();
-		// Play is held until DyaEnd runs two seconds later, which removes the DayStart banner.
-		this.Invoke("DyaEnd", 2f);
+		// Play is held until DayEnd runs two seconds later, which removes the DayStart banner.
+		this.Invoke("DayEnd", 2f);
 		Text okaneTxt;
 		okaneTxt = (Text)UnityEngine.GameObject.Find("Okane").GetComponent("Text");
 		okaneTxt.TextPut(GameManager.Money);
@@ -49,13 +49,13 @@ public class GameManager : UnityEngine.MonoBehaviour
 
 	private void DaySet()
 	{
-		Text daytTxt;
-		daytTxt = (Text)UnityEngine.GameObject.Find("DayLabel").GetComponent("Text");
+		Text dayTxt;
+		dayTxt = (Text)UnityEngine.GameObject.Find("DayLabel").GetComponent("Text");
 		// Shows the day count followed by the day suffix.
-		daytTxt.TextPut(RuntimeServices.op_Addition(DateManger.DayCnt, "日目"));
+		dayTxt.TextPut(RuntimeServices.op_Addition(DateManger.DayCnt, "日目"));
 	}
 
-	private void DyaEnd()
+	private void DayEnd()
 	{
 		GameManager.Move = true;
 		UnityEngine.GameObject dayStart;
@@ -84,9 +84,9 @@ public class GameManager : UnityEngine.MonoBehaviour
 		// _btnOkChk lets the OK button switch screens and play its sound only once per instance.
 		if (this._btnOkChk)
 		{
-			DateManger dayManger;
-			dayManger = (DateManger)UnityEngine.GameObject.Find("RootManager").GetComponent("DateManger");
-			dayManger.ScreenCng(1);
+			DateManger dateManger;
+			dateManger = (DateManger)UnityEngine.GameObject.Find("RootManager").GetComponent("DateManger");
+			dateManger.ScreenCng(1);
 			this._btnOkChk = false;
 			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se3");
 		}

@@ -24,8 +24,8 @@ public class GotoMove : MonoBehaviour
 			//指定値に向かって
 			transform.localPosition = Vector3.MoveTowards(transform.localPosition, _target, _speed * Time.deltaTime);
 			//ターゲットとの距離算出
-			float tmpF = Vector2.Distance(transform.localPosition, _target);
-			if (tmpF < 0.01f)
+			float distance = Vector2.Distance(transform.localPosition, _target);
+			if (distance < 0.01f)
 			{
 				//距離が0.01未満なら目標リセット
 				_target = Vector2.zero;

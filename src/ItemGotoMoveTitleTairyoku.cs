@@ -24,8 +24,8 @@ public class ItemGotoMoveTitleTairyoku : MonoBehaviour
 			//指定値に向かって
 			transform.localPosition = Vector3.MoveTowards(transform.localPosition, target, speed * Time.deltaTime);
 			//ターゲットとの距離算出
-			float Distanse = Vector3.Distance(transform.localPosition, target);
-			if (Distanse < 0.01f)
+			float distance = Vector3.Distance(transform.localPosition, target);
+			if (distance < 0.01f)
 			{
 				//距離が0.01未満なら目標リセット
 				target = Vector3.zero;

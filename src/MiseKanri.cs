@@ -284,17 +284,17 @@ public class MiseKanri : UnityEngine.MonoBehaviour
 			{
 				continue;
 			}
-			UnityEngine.GameObject _pre;
-			_pre = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this._itemPre, new UnityEngine.Vector3(0f, 0f, 7f), UnityEngine.Quaternion.identity);
-			_pre.transform.parent = this.gameObject.transform;
+			UnityEngine.GameObject pre;
+			pre = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this._itemPre, new UnityEngine.Vector3(0f, 0f, 7f), UnityEngine.Quaternion.identity);
+			pre.transform.parent = this.gameObject.transform;
 			MovieClipBehaviour msc;
-			UnityEngine.Vector3 position = _pre.transform.position;
+			UnityEngine.Vector3 position = pre.transform.position;
 			position.x = this._itemXY[i].x;
-			_pre.transform.position = position;
-			position = _pre.transform.position;
+			pre.transform.position = position;
+			position = pre.transform.position;
 			position.y = this._itemXY[i].y;
-			_pre.transform.position = position;
-			msc = (MovieClipBehaviour)_pre.GetComponent(typeof(MovieClipBehaviour));
+			pre.transform.position = position;
+			msc = (MovieClipBehaviour)pre.GetComponent(typeof(MovieClipBehaviour));
 			// The item's movie frame equals the seat rank, so rank 2 shows frame 2.
 			msc.movieClip.gotoAndStop(this._seki[i]);
 		}
@@ -323,18 +323,18 @@ public class MiseKanri : UnityEngine.MonoBehaviour
 				int seki;
 				seki = this._seki[i];
 				bar.SetBar(this._barMax[seki], this.gameObject, i);
-				float zaFlont;
+				float zaFront;
 				// Seats 0 and 1 get z 4 and seats 2 and 3 get z 5, so front-row customers draw
 				// over the back row.
 				if (i <= 1)
 				{
-					zaFlont = 4f;
+					zaFront = 4f;
 				}
 				else
 				{
-					zaFlont = 5f;
+					zaFront = 5f;
 				}
-				obj.transform.position = new UnityEngine.Vector3(this._sekiXY[i].x, this._sekiXY[i].y, zaFlont);
+				obj.transform.position = new UnityEngine.Vector3(this._sekiXY[i].x, this._sekiXY[i].y, zaFront);
 				this._sekiAki[i] = obj;
 				han = seki;
 				break;

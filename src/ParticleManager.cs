@@ -77,10 +77,10 @@ public class ParticleManager : MonoBehaviour
 	private void  prePut(GameObject pre, Vector2 setXY)
 	{
 		// The prefab needs to be loaded in Start before this is called.
-		var charObj = (GameObject) Object.Instantiate(pre);
-		charObj.transform.parent = transform;
+		var particleObj = (GameObject) Object.Instantiate(pre);
+		particleObj.transform.parent = transform;
 		
-		charObj.transform.localPosition = new Vector3(setXY.x, setXY.y, _zaZ);
+		particleObj.transform.localPosition = new Vector3(setXY.x, setXY.y, _zaZ);
 	}
 	
 	//Item
