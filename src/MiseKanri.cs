@@ -354,12 +354,10 @@ public class MiseKanri : UnityEngine.MonoBehaviour
 		seki = this._seki[ban];
 		int okane;
 		okane = this._siharai[seki];
-		int hyouka;
-		hyouka = seki;
 		UnityEngine.GameObject keiyakusha;
 		keiyakusha = this._sekiAki[ban];
 		keiyakusha.SendMessage("OkaneOut", okane);
-		keiyakusha.SendMessage("HyouOut", hyouka);
+		keiyakusha.SendMessage("HyouOut", seki);
 	}
 
 	/// <summary>
