@@ -138,10 +138,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public Transform transform => (Transform)components[0];
 
 		public bool activeSelf => _active;
